@@ -235,4 +235,39 @@ public partial class Auction : MonoBehaviour
             }
         }
     }
+
+    void AuctionGraphicsLeaderboardUpdate()
+    {
+        Text[][] leadingNames = { textLeadingName1, textLeadingName2, textLeadingName3, textLeadingName4, textLeadingName5, textLeadingName6 };
+        Text[][] leadingBids = { textLeadingBid1, textLeadingBid2, textLeadingBid3, textLeadingBid4, textLeadingBid5, textLeadingBid6 };
+        Text[][] leadingNameClones = { textLeadingNameClone1, textLeadingNameClone2, textLeadingNameClone3, textLeadingNameClone4, textLeadingNameClone5, textLeadingNameClone6 };
+        Text[][] leadingBidClones = { textLeadingBidClone1, textLeadingBidClone2, textLeadingBidClone3, textLeadingBidClone4, textLeadingBidClone5, textLeadingBidClone6 };
+        int positions = Math.Min(6, Math.Min(bidsPlaced, currentQuantity)); //////// << 6 DOWN TO 1 POSITIONS, AS FOR THE REVERSED LEADERBOARD
+        bool leadingChanged = false;
+        bool clonesChanged = false;
+        for (int i = 0; i < positions; i++)
+        {
+            leadingChanged |= leadingNames[i][AuctionSetup.Instance.graphicsChoice].text != sortedNames[i].ToLower() || leadingBids[i][AuctionSetup.Instance.graphicsChoice].text != "£" + sortedBids[i].ToString();
+            clonesChanged |= leadingNameClones[i][AuctionSetup.Instance.graphicsChoice].text != sortedNames[i].ToLower() || leadingBidClones[i][AuctionSetup.Instance.graphicsChoice].text != "£" + sortedBids[i].ToString();
+        }
+        if (leadingChanged && animsGraphics[AuctionSetup.Instance.graphicsChoice].GetCurrentAnimatorStateInfo(1).IsName("LeadingClonesToLeading")) //////// << NEW RESULTS GO TO THE CLONE DISPLAY
+        {
+            for (int i = 0; i < positions; i++)
+            {
+                leadingNameClones[i][AuctionSetup.Instance.graphicsChoice].text = sortedNames[i].ToLower();
+                leadingBidClones[i][AuctionSetup.Instance.graphicsChoice].text = "£" + sortedBids[i].ToString();
+            }
+            animsGraphics[AuctionSetup.Instance.graphicsChoice].SetBool("FadeLeading", true);
+            return;
+        }
+        if (clonesChanged && animsGraphics[AuctionSetup.Instance.graphicsChoice].GetCurrentAnimatorStateInfo(1).IsName("LeadingToLeadingClones")) //////// << NEW RESULTS GO TO THE REGULAR DISPLAY
+        {
+            for (int i = 0; i < positions; i++)
+            {
+                leadingNames[i][AuctionSetup.Instance.graphicsChoice].text = sortedNames[i].ToLower();
+                leadingBids[i][AuctionSetup.Instance.graphicsChoice].text = "£" + sortedBids[i].ToString();
+            }
+            animsGraphics[AuctionSetup.Instance.graphicsChoice].SetBool("FadeLeading", false);
+        }
+    }
 }
