@@ -103,8 +103,8 @@ public class Player
         }
         if (script is AuctionSetup setup)
         {
-            Array.ForEach(setup.graphicsChoiceButton, t => t.group = setup.graphicsChoiceToggleGroup);
-            Array.ForEach(setup.studioChoiceButton, t => t.group = setup.studioChoiceToggleGroup);
+            Label(setup.graphicsChoiceButton, "graphics set ", setup.graphicsChoiceToggleGroup);
+            Label(setup.studioChoiceButton, "studio ", setup.studioChoiceToggleGroup);
             for (int i = 2; i < 5; i++)
             {
                 setup.inputChoice[i].interactable = false;
@@ -127,6 +127,17 @@ public class Player
                     animator.transitions.Add((layer, whenTrue, whenFalse, parameter, false));
                 }
             }
+        }
+    }
+
+    // The choice lists start empty: page 2 shows the buttons of the channel's sets.
+    static void Label(Toggle[] toggles, string label, ToggleGroup group)
+    {
+        for (int i = 0; i < toggles.Length; i++)
+        {
+            toggles[i].GetComponentInChildren<Text>().text = label + i;
+            toggles[i].group = group;
+            toggles[i].gameObject.SetActive(false);
         }
     }
 
@@ -315,6 +326,10 @@ public class Player
         if (value is Array array && !(value is string))
         {
             return Enumerable.Range(0, array.Length).SelectMany(i => Describe(name + "[" + i + "]", array.GetValue(i), true));
+        }
+        if (value is Component component && !component.gameObject.activeSelf)
+        {
+            return Enumerable.Empty<string>();
         }
         string text = value is Text t ? t.text : value is InputField f ? f.text : value is Slider s && s.value != 0 ? s.value.ToString(CultureInfo.InvariantCulture)
             : value is Button b ? b.GetComponentInChildren<Text>().text : value is Toggle toggle ? (toggle.GetComponentInChildren<Text>().text + (toggle.isOn ? " (on)" : "")).Trim()
