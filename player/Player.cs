@@ -105,6 +105,8 @@ public class Player
         {
             Label(setup.graphicsChoiceButton, "graphics set ", setup.graphicsChoiceToggleGroup);
             Label(setup.studioChoiceButton, "studio ", setup.studioChoiceToggleGroup);
+            ToggleGroup campaigns = (ToggleGroup)Blank(typeof(ToggleGroup));
+            Array.ForEach(setup.campaignChoiceButton, t => t.group = campaigns);
             for (int i = 2; i < 5; i++)
             {
                 setup.inputChoice[i].interactable = false;

@@ -230,7 +230,7 @@ public partial class Auction : MonoBehaviour
         }
         if (choicesToChooseFrom.Count > 1)
         {
-            currentChoice = choicesToChooseFrom[Random.Range(choicesToChooseFrom[0], choicesToChooseFrom.Count)];
+            currentChoice = choicesToChooseFrom[Random.Range(0, choicesToChooseFrom.Count)];
         }
         else
         {

@@ -35,7 +35,9 @@ namespace UnityEngine.UI
 
     public class Text : Graphic
     {
-        public string text { get; set; } = "";
+        string value = "";
+
+        public string text { get => value; set => this.value = value ?? ""; }
 
         // No fonts here: each character counts ten units.
         public float preferredWidth => text.Length * 10f;
