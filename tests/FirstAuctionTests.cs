@@ -6,7 +6,7 @@ public class FirstAuctionTests : Game
     [Fact]
     public void FallingAuctionClosedByTheTimeoutClockIsReported()
     {
-        Start(FallingLot, 6, 1);
+        Start(FallingLot, 6);
         Assert.Equal("0906 954 " + AuctionSetup.Instance.phoneNumber3, Auction.textPhoneNumber[6].text);
         Assert.Equal("120", Auction.textPrice[6].text);
         Assert.Equal("25", Auction.textQuantity[6].text);

@@ -42,8 +42,9 @@ public abstract class Game : IDisposable
         + "|type inputChoice[0] M|type inputChoice[1] S|call AddChoice add|type inputChoice[2] L|type inputChoiceQuantity[1] 4|type inputChoiceQuantity[2] 6|call RandomPhone 0";
 
     // A lot typed on page 1, then the graphics set and studio of the channel picked on page 2, then the auction screen.
-    protected void Start(string lot, int graphics, int studio, string channel = "bid")
+    protected void Start(string lot, int graphics, string channel = "bid", int studio = -1)
     {
+        studio = studio >= 0 ? studio : channel == "bid" ? 1 : channel == "drop" ? 4 : 15;
         Run(lot, "click nextButton", "call PopulateGraphicsSelectionList " + channel, "call PopulateStudioSelectionList " + channel,
             $"toggle graphicsChoiceButton[{graphics}] on", $"toggle studioChoiceButton[{studio}] on", "click nextButton", "wait 1");
         Assert.IsType<Auction>(player.script);

@@ -10,7 +10,7 @@ public class ReportTests : Game
     [Fact]
     public void RisingAuctionReportShowsItsEarningsScoreAndAddsToTheStatistics()
     {
-        Start(RisingLot, 0, 1);
+        Start(RisingLot, 0);
         Run("click auctionButtonOpen|wait 90|click auctionButtonClose|wait 4");
         Auction auction = Auction;
         PlayerPrefs.SetInt("TotalScore", 100);
@@ -45,7 +45,7 @@ public class ReportTests : Game
     [Fact]
     public void ScoreIsCappedAndLosesFivePointsForEachPercentUnsold()
     {
-        Start(FallingLot, 6, 1);
+        Start(FallingLot, 6);
         Run("click timeoutButtonStartClock|wait 125|click auctionButtonExit|wait 0.2");
         Auction auction = Auction.Instance;
 
@@ -68,7 +68,7 @@ public class ReportTests : Game
     [Fact]
     public void NewAuctionGoesBackToSetupAndACampaignGoesOnToItsNextAuction()
     {
-        Start(FallingLot, 6, 1);
+        Start(FallingLot, 6);
         Run("click timeoutButtonStartClock|wait 125|click auctionButtonExit|wait 0.2|click buttonNewAuction");
         Assert.IsType<AuctionSetup>(player.script);
         Assert.NotSame(AuctionSetup.Instance, player.script);

@@ -164,7 +164,7 @@ public class SetupTests : Game
     [Fact]
     public void StartLoadsTheAuctionScreenWithTheLotSetAndStudio()
     {
-        Start(FallingLot, 6, 1);
+        Start(FallingLot, 6);
         AuctionSetup setup = AuctionSetup.Instance;
         Assert.Equal(("gold locket", 120m, 25, 0.75m, 6.95m), (setup.lotDescription, setup.guidePrice, setup.quantity, setup.phoneCharge, setup.postageCharge));
         Assert.Equal((6, "Bid", true, true), (setup.graphicsChoice, setup.channelName, setup.hasPennies, setup.hasSpawnableClock));

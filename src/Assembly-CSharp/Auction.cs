@@ -217,7 +217,7 @@ public partial class Auction : MonoBehaviour
 
     void ChooseAChoice()
     {
-        if (currentQuantity >= 1)
+        if (currentQuantity >= 0)
         {
             choicesToChooseFrom.Clear();
             for (int i = 0; i < AuctionSetup.Instance.numberOfChoices; i++)
