@@ -374,7 +374,7 @@ public class AuctionTests : Game
     [InlineData(FallingLot, 3, "bid", "graphicsToggleRedGraphics graphicsToggleSwapColours fallButtonClearancePlunge fallButtonAvalanchePlunge dogButtonNextDOG",
         "fallButtonBellsPlunge graphicsToggleHidePrice graphicsToggleFont effectsTogglePrice risingToggleLeaderboard fallButtonPenniesPlus dogInputCustom tickerToggleInfoStrap timeoutToggleSpawnClock")]
     [InlineData(FallingLot, 23, "bid", "fallButtonBellsPlunge graphicsToggleHidePrice effectsTogglePrice fallButtonPenniesPlus tickerToggleInfoStrap timeoutToggleSpawnClock",
-        "graphicsToggleRedGraphics graphicsToggleSwapColours fallButtonClearancePlunge2 fallButtonAvalanchePlunge dogButtonNextDOG graphicsToggleXmas graphicsButtonNextChoice")]
+        "graphicsToggleRedGraphics graphicsToggleSwapColours fallButtonAvalanchePlunge dogButtonNextDOG graphicsToggleXmas graphicsButtonNextChoice")]
     [InlineData(RisingLot, 11, "speed", "risingToggleLeaderboard risingToggleBidsIn graphicsButtonRaceLights pulseToggleClock graphicsToggleFont",
         "fallButtonPlunge fallButtonMegadrop fallInputTargetPrice risingToggleSplitBoards graphicsToggleCollapse")]
     public void ControlsTheSetLacksAreDisabled(string lot, int set, string channel, string enabled, string disabled)
@@ -384,7 +384,7 @@ public class AuctionTests : Game
         {
             Assert.True(((Selectable)typeof(Auction).GetField(control).GetValue(Auction)).interactable, control);
         }
-        foreach (string control in disabled.Split(' ').Where(c => typeof(Auction).GetField(c) != null))
+        foreach (string control in disabled.Split(' '))
         {
             Assert.False(((Selectable)typeof(Auction).GetField(control).GetValue(Auction)).interactable, control);
         }
