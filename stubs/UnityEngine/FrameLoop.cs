@@ -15,18 +15,10 @@ namespace UnityEngine
 
         internal class Repeat
         {
-            internal readonly MonoBehaviour behaviour;
-            internal readonly string method;
+            internal MonoBehaviour behaviour;
+            internal string method;
             internal double due;
-            internal readonly float rate;
-
-            internal Repeat(MonoBehaviour behaviour, string method, double due, float rate)
-            {
-                this.behaviour = behaviour;
-                this.method = method;
-                this.due = due;
-                this.rate = rate;
-            }
+            internal float rate;
         }
 
         class Routine

@@ -90,7 +90,7 @@ namespace UnityEngine
         public MonoBehaviour() => FrameLoop.behaviours.Add(this);
 
         public void StartCoroutine(IEnumerator routine) => FrameLoop.Step(routine);
-        public void InvokeRepeating(string methodName, float time, float repeatRate) => FrameLoop.invokes.Add(new FrameLoop.Repeat(this, methodName, FrameLoop.Now + time, repeatRate));
+        public void InvokeRepeating(string methodName, float time, float repeatRate) => FrameLoop.invokes.Add(new FrameLoop.Repeat { behaviour = this, method = methodName, due = FrameLoop.Now + time, rate = repeatRate });
         public void CancelInvoke(string methodName) => FrameLoop.invokes.RemoveAll(i => i.behaviour == this && i.method == methodName);
     }
 
