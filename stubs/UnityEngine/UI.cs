@@ -105,8 +105,6 @@ namespace UnityEngine.UI
                 toggleGroup?.toggles.Add(this);
             }
         }
-
-        internal void SetOffQuietly() => on = false;
     }
 
     public class ToggleGroup : UIBehaviour
@@ -115,20 +113,8 @@ namespace UnityEngine.UI
 
         public bool AnyTogglesOn() => toggles.Exists(t => t.isOn);
 
-        public void SetAllTogglesOff(bool sendCallback)
-        {
-            foreach (Toggle toggle in toggles)
-            {
-                if (sendCallback)
-                {
-                    toggle.isOn = false;
-                }
-                else
-                {
-                    toggle.SetOffQuietly();
-                }
-            }
-        }
+        // The scripts always send the callbacks.
+        public void SetAllTogglesOff(bool sendCallback) => toggles.ForEach(toggle => toggle.isOn = false);
     }
 
     public class Slider : Selectable
