@@ -160,7 +160,8 @@ public class AuctionTests : Game
         Assert.True(Auction.fallButtonMegadrop.interactable);
 
         Run("click fallButtonMegadrop");
-        Assert.True(Graphics.GetBool("CloseAuction") == false && !Auction.fallButtonMegadrop.interactable);
+        Assert.Contains("Megadrop!", Graphics.ToString());
+        Assert.False(Auction.fallButtonMegadrop.interactable);
         Run("wait 2.7");
         Assert.True(Auction.fallButtonMegadrop.interactable);
     }
@@ -188,7 +189,8 @@ public class AuctionTests : Game
         Text[][] bids = clonesShown ? new[] { Auction.textLeadingBidClone1, Auction.textLeadingBidClone2, Auction.textLeadingBidClone3, Auction.textLeadingBidClone4, Auction.textLeadingBidClone5, Auction.textLeadingBidClone6 }
             : new[] { Auction.textLeadingBid1, Auction.textLeadingBid2, Auction.textLeadingBid3, Auction.textLeadingBid4, Auction.textLeadingBid5, Auction.textLeadingBid6 };
         Assert.Equal(board.Take(6).Select(b => b.firstName + " £" + b.bid), names.Zip(bids, (n, b) => n[set].text + " " + b[set].text));
-        Assert.Equal("£" + bidders[8].bid, Auction.textOutbidBid1[set].text == "" ? Auction.textOutbidBidClone1[set].text : "£" + bidders[8].bid);
+        bool outbidClonesShown = Graphics.GetCurrentAnimatorStateInfo(2).IsName("OutbidToOutbidClones");
+        Assert.Equal("£" + bidders[8].bid, (outbidClonesShown ? Auction.textOutbidBidClone1 : Auction.textOutbidBid1)[set].text);
     }
 
     [Fact]
