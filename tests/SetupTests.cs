@@ -37,6 +37,9 @@ public class SetupTests : Game
         Assert.Equal(5 + 4 + 6 + 3 + 1000, Setup.choiceTotalQuantity);
         Assert.Equal(120, Setup.choiceBoxHeight);
         Assert.Equal("sizes", Setup.choiceTypePlural);
+
+        Run("click backButton|call AddChoice remove|click nextButton");
+        Assert.Equal(5 + 4 + 6 + 3, Setup.choiceTotalQuantity);
     }
 
     [Theory]

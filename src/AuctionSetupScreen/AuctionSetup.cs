@@ -715,6 +715,7 @@ public class AuctionSetup : MonoBehaviour
                     choiceTypePlural = choiceType;
                 }
 
+                choiceQuantities = new int[5];
                 for (int i = 0; i < numberOfChoices; i++)
                 {
                     choiceLabels[i] = inputChoice[i].text;
