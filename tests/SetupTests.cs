@@ -178,6 +178,8 @@ public class SetupTests : Game
     [Fact]
     public void BackGoesFromPageTwoToPageOneThenToTheMainMenu()
     {
+        Run(RisingLot, "toggle timedButton on|click nextButton|click backButton|toggle risingButton off|click nextButton|click backButton");
+        Assert.False(Setup.auctionIsTimed);
         Run(FallingLot, "click nextButton|click backButton");
         Assert.True(Setup.animsSetup.GetCurrentAnimatorStateInfo(0).IsName("SetupPage1"));
         Assert.Equal("next )", Setup.nextButtonText.text);
@@ -207,8 +209,10 @@ public class SetupTests : Game
             Assert.Equal(lines[0].Split('|')[0], Setup.textCampaignInfo.text);
             Assert.Equal((int.Parse(lines[0].Split('|')[1]), int.Parse(lines[0].Split('|')[2]), lines.Length - 1), (Setup.graphicsChoice, Setup.studioChoice, Setup.campaignLength));
         }
+        Run(RisingLot, "toggle timedButton on|click nextButton|click backButton");
         Run("toggle campaignChoiceButton[4] on|call StartCampaign|wait 1");
         Assert.True(AuctionSetup.Instance.isCampaignMode);
+        Assert.False(AuctionSetup.Instance.auctionIsTimed);
         Assert.Equal((10, 5), (AuctionSetup.Instance.graphicsChoice, AuctionSetup.Instance.studioChoice));
         Assert.Equal(("leather handbag", 129m, 40, "0101"), (Auction.auctionLotDescription, Auction.auctionGuidePrice, Auction.auctionQuantity, Auction.auctionPhonePart3));
     }

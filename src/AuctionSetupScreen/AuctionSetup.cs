@@ -552,6 +552,7 @@ public class AuctionSetup : MonoBehaviour
         else
         {
             auctionIsRising = false;
+            auctionIsTimed = false;
         }
 
         if (auctionIsRising)
@@ -2625,6 +2626,7 @@ public class AuctionSetup : MonoBehaviour
         isCampaignMode = true;
         auctionIsChoice = false;
         auctionIsRising = false;
+        auctionIsTimed = false;
         Instance = this;
         StartCoroutine(GoToAuctionScreen(0.5f));
     }
