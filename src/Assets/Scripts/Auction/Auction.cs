@@ -2,571 +2,430 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.SceneManagement;
 
 public partial class Auction : MonoBehaviour
 {
-	void EnableFallButtonRaceCarPlunge()
-	{
-		fallButtonRaceCarPlunge.interactable = true;
-		fallButtonRaceCarPlunge.GetComponentInChildren<Text>().color = enabledButtonTextColour;
-	}
-
-	void EnableFallButtonRaceLightsPlunge()
-	{
-		fallButtonRaceLightsPlunge.interactable = true;
-		fallButtonRaceLightsPlunge.GetComponentsInChildren<Image>()[1].color = enabledButtonTextColour;
-	}
-
-	void EnableFallButtonClearancePlunge()
-	{
-		fallButtonClearancePlunge.interactable = true;
-		fallButtonClearancePlunge.GetComponentsInChildren<Image>()[1].color = enabledButtonTextColour;
-	}
-
-	void EnableFallButtonMegadrop()
-	{
-		fallButtonMegadrop.interactable = true;
-		Text[] textFallMegadrop = fallButtonMegadrop.GetComponentsInChildren<Text>();
-		textFallMegadrop[0].color = enabledButtonTextColour; textFallMegadrop[1].color = enabledButtonTextColour;
-	}
-
-	void DisableRisingToggleLeaderboard()
-	{
-		risingToggleLeaderboard.interactable = false;
-		risingToggleLeaderboard.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableRisingToggleOutbid()
-	{
-		risingToggleOutbid.interactable = false;
-		risingToggleOutbid.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableRisingToggleTopBid()
-	{
-		risingToggleTopBid.interactable = false;
-		risingToggleTopBidBox.interactable = false;
-		risingToggleTopBid.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-		risingToggleTopBidBox.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableRisingToggleBidsIn()
-	{
-		risingToggleBidsIn.interactable = false;
-		risingToggleBidsIn.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableRisingToggleSplitBoards()
-	{
-		risingToggleSplitBoards.interactable = false;
-		risingToggleSplitBoards.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void EnableRisingToggleLeaderboard()
-	{
-		risingToggleLeaderboard.interactable = true;
-		risingToggleLeaderboard.GetComponentInChildren<Text>().color = enabledButtonTextColour;
-	}
-
-	void EnableRisingToggleOutbid()
-	{
-		risingToggleOutbid.interactable = true;
-		risingToggleOutbid.GetComponentInChildren<Text>().color = enabledButtonTextColour;
-	}
-
-	void EnableRisingToggleTopBid()
-	{
-		risingToggleTopBid.interactable = true;
-		risingToggleTopBid.GetComponentInChildren<Text>().color = enabledButtonTextColour;
-	}
-
-	void EnableRisingToggleBidsIn()
-	{
-		risingToggleBidsIn.interactable = true;
-		risingToggleBidsIn.GetComponentInChildren<Text>().color = enabledButtonTextColour;
-	}
-
-	void DisableGraphicsToggleRedGraphics()
-	{
-		graphicsToggleRedGraphics.interactable = false;
-		graphicsToggleRedGraphics.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableGraphicsToggleSwapColours()
-	{
-		graphicsToggleSwapColours.interactable = false;
-		graphicsToggleSwapColours.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableGraphicsButtonRaceLights()
-	{
-		graphicsButtonRaceLights.interactable = false;
-		graphicsButtonRaceLights.GetComponentsInChildren<Image>()[1].color = disabledButtonTextColour;
-	}
-
-	void DisableGraphicsToggleFont()
-	{
-		graphicsToggleFont.interactable = false;
-		graphicsToggleFont.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableGraphicsToggleCollapse()
-	{
-		graphicsToggleCollapse.interactable = false;
-		graphicsToggleCollapse.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableGraphicsToggleXmas()
-	{
-		graphicsToggleXmas.interactable = false;
-		graphicsToggleXmas.GetComponentsInChildren<Image>()[2].color = disabledButtonTextColour;
-	}
-
-	void DisableGraphicsButtonNextChoice()
-	{
-		graphicsButtonNextChoice.interactable = false;
-		graphicsButtonNextChoice.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableGraphicsToggleQuantitySold()
-	{
-		graphicsToggleQuantitySold.interactable = false;
-		graphicsToggleQuantitySold.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableGraphicsToggleHidePrice()
-	{
-		graphicsToggleHidePrice.interactable = false;
-		graphicsToggleHidePrice.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-	void DisableGraphicsToggleHideQuantity()
-	{
-		graphicsToggleHideQuantity.interactable = false;
-		graphicsToggleHideQuantity.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableGraphicsToggleHideGraphics()
-	{
-		graphicsToggleHideGraphics.interactable = false;
-		graphicsToggleHideGraphics.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void EnableGraphicsButtonRaceLights()
-	{
-		graphicsButtonRaceLights.interactable = true;
-		graphicsButtonRaceLights.GetComponentsInChildren<Image>()[1].color = enabledButtonTextColour;
-	}
-
-	void EnableGraphicsToggleCollapse()
-	{
-		graphicsToggleCollapse.interactable = true;
-		graphicsToggleCollapse.GetComponentInChildren<Text>().color = enabledButtonTextColour;
-	}
-
-	void DisableDOGButtonNextDOG()
-	{
-		dogButtonNextDOG.interactable = false;
-		dogButtonNextDOG.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableDOGInputCustomDOG()
-	{
-		dogInputCustom.interactable = false;
-		dogInputCustom.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableDOGButtonNextPreset()
-	{
-		dogButtonNextPreset.interactable = false;
-		dogButtonNextPreset.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisablePulseTogglePrice()
-	{
-		pulseTogglePrice.interactable = false;
-		pulseTogglePrice.GetComponentsInChildren<Image>()[2].color = disabledButtonTextColour;
-	}
-
-	void DisablePulseToggleQuantity()
-	{
-		pulseToggleQuantity.interactable = false;
-		pulseToggleQuantity.GetComponentsInChildren<Image>()[2].color = disabledButtonTextColour;
-	}
-
-	void DisablePulseTogglePhone()
-	{
-		pulseTogglePhone.interactable = false;
-		pulseTogglePhone.GetComponentsInChildren<Image>()[2].color = disabledButtonTextColour;
-	}
-
-	void DisablePulseToggleClock()
-	{
-		pulseToggleClock.interactable = false;
-		pulseToggleClock.GetComponentsInChildren<Image>()[2].color = disabledButtonTextColour;
-	}
-
-	void DisableEffectsTogglePrice()
-	{
-		effectsTogglePrice.interactable = false;
-		effectsTogglePrice.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableEffectsToggleQuantity()
-	{
-		effectsToggleQuantity.interactable = false;
-		effectsToggleQuantity.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableEffectsToggleCoins()
-	{
-		effectsToggleCoins.interactable = false;
-		effectsToggleCoins.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableEffectsToggleSnow()
-	{
-		effectsToggleSnow.interactable = false;
-		effectsToggleSnow.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableTickerToggleBidders()
-	{
-		tickerToggleBidders.interactable = false;
-		tickerToggleBidders.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableTickerToggleCustom()
-	{
-		tickerToggleCustom.interactable = false;
-		tickerToggleCustom.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableTickerToggleInfoStrap()
-	{
-		tickerToggleInfoStrap.interactable = false;
-		tickerToggleInfoStrap.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableTickerInputInfoStrap()
-	{
-		tickerInputInfoStrap.interactable = false;
-		tickerInputInfoStrap.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableTickerInputCustom()
-	{
-		tickerInputCustom.interactable = false;
-		tickerInputCustom.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableTickerButtonInfoStrapUpdate()
-	{
-		tickerButtonInfoStrapUpdate.interactable = false;
-		tickerButtonInfoStrapUpdate.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableTickerButtonCustomNext()
-	{
-		tickerButtonCustomNext.interactable = false;
-		tickerButtonCustomNext.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableTickerButtonCustomUpdate()
-	{
-		tickerButtonCustomUpdate.interactable = false;
-		tickerButtonCustomUpdate.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableTickerButtonCustomReset()
-	{
-		tickerButtonCustomTextReset.interactable = false;
-		tickerButtonCustomTextReset.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-	void EnableTickerToggleBidders()
-	{
-		tickerToggleBidders.interactable = true;
-		tickerToggleBidders.GetComponentInChildren<Text>().color = enabledButtonTextColour;
-	}
-
-	void EnableTickerToggleCustom()
-	{
-		tickerToggleCustom.interactable = true;
-		tickerToggleCustom.GetComponentInChildren<Text>().color = enabledButtonTextColour;
-	}
-
-	void EnableTickerToggleInfoStrap()
-	{
-		tickerToggleInfoStrap.interactable = true;
-		tickerToggleInfoStrap.GetComponentInChildren<Text>().color = enabledButtonTextColour;
-	}
-
-	void DisableStudioToggleLeft()
-	{
-		studioToggleView[4].interactable = false;
-		studioToggleView[5].interactable = false;
-		studioToggleView[6].interactable = false;
-		studioToggleView[7].interactable = false;
-		studioToggleView[4].GetComponentInChildren<Text>().color = disabledButtonTextColour;
-		studioToggleView[5].GetComponentInChildren<Text>().color = disabledButtonTextColour;
-		studioToggleView[6].GetComponentInChildren<Text>().color = disabledButtonTextColour;
-		studioToggleView[7].GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableStudioToggleCentre()
-	{
-		studioToggleView[0].interactable = false;
-		studioToggleView[1].interactable = false;
-		studioToggleView[2].interactable = false;
-		studioToggleView[3].interactable = false;
-		studioToggleView[0].GetComponentInChildren<Text>().color = disabledButtonTextColour;
-		studioToggleView[1].GetComponentInChildren<Text>().color = disabledButtonTextColour;
-		studioToggleView[2].GetComponentInChildren<Text>().color = disabledButtonTextColour;
-		studioToggleView[3].GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableStudioToggleRight()
-	{
-		studioToggleView[8].interactable = false;
-		studioToggleView[9].interactable = false;
-		studioToggleView[10].interactable = false;
-		studioToggleView[11].interactable = false;
-		studioToggleView[8].GetComponentInChildren<Text>().color = disabledButtonTextColour;
-		studioToggleView[9].GetComponentInChildren<Text>().color = disabledButtonTextColour;
-		studioToggleView[10].GetComponentInChildren<Text>().color = disabledButtonTextColour;
-		studioToggleView[11].GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableStudioToggleWebcam()
-	{
-		toggleWebcam.interactable = false;
-		toggleWebcam.GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableStudioToggleScreensLot()
-	{
-		toggleStudioScreens[1].interactable = false;
-		toggleStudioScreens[1].GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void DisableStudioToggleScreensMegadrop()
-	{
-		toggleStudioScreens[2].interactable = false;
-		toggleStudioScreens[2].GetComponentsInChildren<Text>()[0].color = disabledButtonTextColour;
-	}
-
-	void DisableStudioToggleScreensClearance()
-	{
-		toggleStudioScreens[3].interactable = false;
-		toggleStudioScreens[3].GetComponentsInChildren<Text>()[0].color = disabledButtonTextColour;
-	}
-
-	void DisableStudioToggleScreensBidHigh()
-	{
-		toggleStudioScreens[4].interactable = false;
-		toggleStudioScreens[4].GetComponentInChildren<Text>().color = disabledButtonTextColour;
-	}
-
-	void BiddingSimulationMultipliersInitialise()
-	{
-		basePopularity = Random.Range(0.8f, 1.2f);
-
-		if (AuctionSetup.Instance.auctionIsChoice == true)
-		{
-			startingQuantityInterestMultiplier = F(startingQuantityFallingCoefficients, AuctionSetup.Instance.choiceTotalQuantity);
-			if (startingQuantityInterestMultiplier > 4.5f)
-			{
-				startingQuantityInterestMultiplier = 4.5f;
-			}
-			if (AuctionSetup.Instance.choiceTotalQuantity > 1000)
-			{
-				startingQuantityInterestMultiplier = 4.5f;
-			}
-		}
-		else
-		{
-			//falling quantity interest is based on the auction quantity
-			if (AuctionSetup.Instance.auctionIsRising == false)
-			{
-				startingQuantityInterestMultiplier = F(startingQuantityFallingCoefficients, auctionQuantity);
-			}
-			//rising quantity interest uses its own coefficients and is capped
-			else
-			{
-				startingQuantityInterestMultiplier = F(startingQuantityRisingCoefficients, auctionQuantity);
-				if (startingQuantityInterestMultiplier > 4.5f)
-				{
-					startingQuantityInterestMultiplier = 4.5f;
-				}
-			}
-		}
-	}
-
-	void RisingPriceBidder()
-	{
-		percentageSaving = (float)(1 - closingPrice / auctionGuidePrice);
-		bidderInterest = F(savingInterestCoefficients, percentageSaving);
-
-		percentageTargetTime = 1 - timeElapsed / (targetTime * 4f);
-		viewerInterest = percentageTargetTime;
-
-		if (viewerInterest < 0.1f)
-		{
-			viewerInterest = 0.1f;
-		}
-
-		callProbability = risingPriceMultiplier * basePopularity * bidderInterest * viewerInterest * startingQuantityInterestMultiplier;
-
-		if (Random.Range(0f, 3f) < callProbability)
-		{
-			if (Random.Range(0f, 1f) < 0.1f)
-			{
-				BidConfirmed("web");
-			}
-			else
-			{
-				DialTheNumber();
-			}
-		}
-
-	}
-
-	void FallingPriceBidder()
-	{
-		percentageSaving = (float)(1 - fallingPrice / auctionGuidePrice);
-		bidderInterest = F(savingInterestCoefficients, percentageSaving);
-
-		percentageTargetTime = 1 - timeElapsed / (targetTime * 5f);
-		viewerInterest = percentageTargetTime;
-		if (viewerInterest < 0.4f)
-		{
-			viewerInterest = 0.4f;
-		}
-
-		callProbability = (basePopularity * bidderInterest * viewerInterest * startingQuantityInterestMultiplier * megadropMultiplier);
-
-		if (Random.Range(0f, 3f) < callProbability)
-		{
-			if (Random.Range(0f, 1f) < 0.1f)
-			{
-				BidConfirmed("web");
-			}
-			else
-			{
-				DialTheNumber();
-			}
-		}
-	}
-
-	void DialTheNumber()
-	{
-		if (availablePhoneLines.Count > 0)
-		{
-			int currentPhoneLine = availablePhoneLines[r.Next(availablePhoneLines.Count)];
-
-			callerOnLine[currentPhoneLine] = true;
-			availablePhoneLines.Remove(currentPhoneLine);
-			indicatorPhoneLine[currentPhoneLine].color = colourLineBusy;
-			callsPlaced++;
-			StartCoroutine(PressOne(currentPhoneLine));
-		}
-	}
-
-	IEnumerator PressOne(int currentPhoneLine)
-	{
-		if (isMegadrop == true)
-		{
-			yield return new WaitForSeconds(Random.Range(0.8f, 1.4f));
-		}
-		else
-		{
-			yield return new WaitForSeconds(Random.Range(5f, 15f));
-		}
-
-		if (Random.Range(0f, 1f) < bidProbability && phoneLinesOpen == true && currentQuantity > 0)
-		{
-			BidConfirmed("phone");
-			indicatorPhoneLine[currentPhoneLine].color = colourBidPlaced;
-			yield return new WaitForSeconds(1.5f);
-			ClearLine(currentPhoneLine);
-		}
-		else
-		{
-			indicatorPhoneLine[currentPhoneLine].color = colourNoBidPlaced;
-			yield return new WaitForSeconds(1.5f);
-			ClearLine(currentPhoneLine);
-		}
-	}
-
-	void BidConfirmed(string phoneOrWeb)
-	{
-		if (currentQuantity > 0)
-		{
-			if (AuctionSetup.Instance.auctionIsChoice == true)
-			{
-				if (phoneOrWeb == "phone")
-				{
-					currentQuantity--;
-					ChooseAChoice();
-					bidsPlaced++;
-					GetBidderAndLocationFalling(Random.Range(1, 10));
-				}
-				else if (phoneOrWeb == "web")
-				{
-					currentQuantity--;
-					ChooseAChoice();
-					bidsPlaced++;
-					webBids++;
-					GetBidderAndLocationFalling(0);
-				}
-			}
-
-			else if (AuctionSetup.Instance.auctionIsRising == true)
-			{
-				if (phoneOrWeb == "phone")
-				{
-					bidsPlaced++;
-					GetBidderAndLocationRising(Random.Range(1, 10));
-				}
-				else if (phoneOrWeb == "web")
-				{
-					bidsPlaced++;
-					webBids++;
-					GetBidderAndLocationRising(0);
-				}
-			}
-			else
-			{
-					if (phoneOrWeb == "phone")
-					{
-						currentQuantity--;
-						bidsPlaced++;
-						GetBidderAndLocationFalling(Random.Range(1, 10));
-					}
-					else if (phoneOrWeb == "web")
-					{
-						currentQuantity--;
-						bidsPlaced++;
-						webBids++;
-						GetBidderAndLocationFalling(0);
-					}
-			}
-
-		}
-	}
-
-	void ClearLine(int currentPhoneLine)
-	{
-		callerOnLine[currentPhoneLine] = false;
-		indicatorPhoneLine[currentPhoneLine].color = colourLineAvailable;
-		availablePhoneLines.Add(currentPhoneLine);
-	}
-
-	void LoadNamesLocations()
-	{
-		// the files are assigned in the Editor and their text is read through 'TextAsset'
-
-		bidderLocations = fileBidderLocations.text.Split('\n');
-		bidderNamesMale = fileBidderNamesMale.text.Split('\n');
-		bidderNamesFemale = fileBidderNamesFemale.text.Split('\n');
-	}
+    public static Auction Instance;
+
+    public Image background;
+
+    [Header("Stats")]
+    public UnityEngine.UI.Text statsTimeElapsed;
+    public UnityEngine.UI.Text headerStatsTimeRemaining;
+    public UnityEngine.UI.Text statsTimeRemaining;
+    public UnityEngine.UI.Text statsCallsPlaced;
+    public UnityEngine.UI.Text statsBidsPlaced;
+    public UnityEngine.UI.Text statsPhoneCharge;
+    public UnityEngine.UI.Text statsPhoneRevenue;
+    public UnityEngine.UI.Text statsPostageCharge;
+    public UnityEngine.UI.Text statsPostageCost;
+    public UnityEngine.UI.Text statsPostageRevenue;
+    public UnityEngine.UI.Text statsRetailPrice;
+    public UnityEngine.UI.Text statsUnitCost;
+    public UnityEngine.UI.Text statsTargetPrice;
+    public UnityEngine.UI.Text statsItemRevenue;
+    public UnityEngine.UI.Text statsFallingPoundsSpeed;
+    public UnityEngine.UI.Text statsFallingPenniesSpeed;
+    public UnityEngine.UI.Text statsBidsPlacedChoice;
+    public Image[] indicatorPhoneLine;
+
+    //Auction variables display
+    public int callsPlaced;
+    private float callProbability, viewerInterest, bidderInterest, basePopularity, percentageSaving, percentageTargetTime;
+    private bool isMegadrop;
+    private float startingQuantityInterestMultiplier;
+
+    public string auctionLotDescription;
+    public decimal auctionGuidePrice;
+    public int auctionQuantity;
+    public string auctionPhonePart1, auctionPhonePart2, auctionPhonePart3;
+    public decimal auctionPhoneCharge, auctionPostageCharge, auctionPostageCost, auctionUnitCost, auctionPhoneRevenuePerCall, auctionTargetPrice, phoneRevenueTotal, postageProfit, itemProfit;
+    public decimal fallingPrice, closingPrice;
+    public int risingPrice, currentQuantity;
+
+    //Auction bidding variables display
+    private bool coroutineSpinRunning;
+    private int howManyChoicesGone, currentChoice, displayedChoice, displayedChoicePointer;
+    public int winningBids;
+    private int fallingPoundsSpeed, fallingPenniesSpeed;
+    private bool fallingPoundsOff, fallingPenniesOff;
+    public float timeElapsed;
+    private float timeRemainingTarget;
+    private decimal freefallTo;
+    private string freefallTargetIndicator;
+    private string fallingPoundsSpeedIndicator, fallingPenniesSpeedIndicator;
+    private bool isFreeFalling, timeoutActive, auctionOpen, phoneLinesOpen;
+
+    //Text files to load
+    [Header("External Text Files")]
+    public TextAsset fileBidderLocations;
+    public TextAsset fileBidderNamesMale;
+    public TextAsset fileBidderNamesFemale;
+    private string[] bidderLocations, bidderNamesMale, bidderNamesFemale;
+
+    //Bidding details
+    private int bidsPlaced;
+    public int webBids, preBidsHonoured;
+    private int numberOfPreBids;
+
+    [Header("Graphics Display")]
+    public Text[] textPhoneNumber, textPhoneCharge, textPostageCharge, textGuidePrice, textPrice, textQuantity, textQuantitySold;
+    public Text[] textPennies, textSmallPoundSign, textQuantityClone;
+    public Text[] textTimeLeft;
+    public Text textClosingPrice;
+    private string[] poundsAndPence;
+    public UnityEngine.UI.Text textBidsIn;
+    public Text[] textTopBid;
+    public Text textFirstFive;
+    public RectTransform[] choicesBox;
+    public Text[] textChoiceVariant, textChoiceVariantPlural, textChoiceLabelMain, textChoiceLabelB, textChoiceLabelC, textChoiceLabelD, textChoiceLabelE;
+    public GameObject[] choiceLimitedB, choiceLimitedC, choiceLimitedD, choiceLimitedE;
+
+    private float poundSignY, penniesY;
+    private bool shrinkPrice, shrinkQuantity;
+
+    public GameObject[] graphicsSet;
+    public Text[] textPhoneColourRed, textPhoneColourAmber, textPhoneColourGreen;
+
+    [Header("Leaderboards")]
+    public Text[] textLeadingName1;
+    public Text[] textLeadingName2, textLeadingName3, textLeadingName4, textLeadingName5, textLeadingName6;
+    public Text[] textLeadingBid1, textLeadingBid2, textLeadingBid3, textLeadingBid4, textLeadingBid5, textLeadingBid6;
+    public Text[] textLeadingNameClone1, textLeadingNameClone2, textLeadingNameClone3, textLeadingNameClone4, textLeadingNameClone5, textLeadingNameClone6;
+    public Text[] textLeadingBidClone1, textLeadingBidClone2, textLeadingBidClone3, textLeadingBidClone4, textLeadingBidClone5, textLeadingBidClone6;
+    public Text[] textOutbidName1, textOutbidName2, textOutbidName3, textOutbidName4, textOutbidName5, textOutbidName6;
+    public Text[] textOutbidBid1, textOutbidBid2, textOutbidBid3, textOutbidBid4, textOutbidBid5, textOutbidBid6;
+    public Text[] textOutbidNameClone1, textOutbidNameClone2, textOutbidNameClone3, textOutbidNameClone4, textOutbidNameClone5, textOutbidNameClone6;
+    public Text[] textOutbidBidClone1, textOutbidBidClone2, textOutbidBidClone3, textOutbidBidClone4, textOutbidBidClone5, textOutbidBidClone6;
+
+    [Header("Animations")]
+    public Animator[] animsGraphics;
+    private bool graphicsAreSpawned;
+
+    [Header("Tickers")]
+    public Text[] textTickerLot;
+    private Text textTickerLotCloneA, textTickerLotCloneB, textTickerLotCloneC, textTickerLotCloneD, textTickerLotCloneE, textTickerLotCloneF, textTickerLotCloneG, textTickerLotCloneH, textTickerLotCloneI, textTickerLotCloneJ, textTickerLotCloneK;
+
+    public Text[] textTickerCustom;
+    private Text textTickerCustomCloneA, textTickerCustomCloneB, textTickerCustomCloneC, textTickerCustomCloneD, textTickerCustomCloneE, textTickerCustomCloneF, textTickerCustomCloneG, textTickerCustomCloneH, textTickerCustomCloneI, textTickerCustomCloneJ, textTickerCustomCloneK;
+    public Text[] textTickerCustomArrow;
+    private Text textTickerCustomArrowCloneA, textTickerCustomArrowCloneB, textTickerCustomArrowCloneC, textTickerCustomArrowCloneD, textTickerCustomArrowCloneE, textTickerCustomArrowCloneF, textTickerCustomArrowCloneG, textTickerCustomArrowCloneH, textTickerCustomArrowCloneI, textTickerCustomArrowCloneJ, textTickerCustomArrowCloneK;
+
+    public Text[] textTickerBidders;
+    private Text textTickerBiddersCloneA, textTickerBiddersCloneB;
+
+    public Text[] textTickerClosing;
+    private Text textTickerClosingCloneA, textTickerClosingCloneB;
+    public Text[] textTickerClosingArrow;
+    private Text textTickerClosingArrowCloneA, textTickerClosingArrowCloneB;
+    public GameObject[] tickerBoxLot, tickerBoxCustom, tickerBoxBidders, tickerBoxClosing;
+
+    public Text[] textInfoStrip;
+    public Text textRecentBiddersClone;
+
+    private float lotWidth, lotY;
+    private float customWidth, customArrowWidth, customY;
+    private float closingWidth, closingArrowWidth, closingY, closingArrowY;
+
+    [Header("Sound Effects")]
+    public AudioSource dropSoundPlayer;
+    public AudioClip pricePlungeSound, auctionAvalanche1Sound, auctionAvalanche2Sound, clearanceSound, bellsSound, megadropBid, megadropDrop1, megadropDrop2, raceCarPlungeSound, limitedStockSound;
+
+    [Header("Control Buttons")]
+    public Button auctionButtonOpen, auctionButtonClose, auctionButtonSpawnGraphics, auctionButtonExit;
+    public InputField timeoutInputTimer;
+    public Button timeoutButtonTimerAdd, timeoutButtonTimerMinus, timeoutButtonStartClock;
+    public Toggle timeoutToggleSpawnClock;
+    public InputField fallInputTargetPrice;
+    public Button fallButtonInstantDrop, fallButtonPlunge, fallButtonAvalanchePlunge, fallButtonBellsPlunge, fallButtonRaceCarPlunge, fallButtonRaceLightsPlunge, fallButtonClearancePlunge, fallButtonMegadrop;
+    public Toggle fallToggleFreefall;
+    public Button fallButtonStopAutoDrop, fallButtonPoundsMinus, fallButtonPoundsPlus, fallButtonPenniesMinus, fallButtonPenniesPlus;
+    public RectTransform fallMeterPoundSpeed, fallMeterPenniesSpeed;
+    public Toggle risingToggleLeaderboard, risingToggleOutbid, risingToggleTopBid, risingToggleBidsIn, risingToggleSplitBoards, risingToggleTopBidBox;
+    public Toggle graphicsToggleRedGraphics, graphicsToggleSwapColours;
+    public Button graphicsButtonRaceLights;
+    public Toggle graphicsToggleXmas, graphicsToggleFont, graphicsToggleCollapse;
+    public Button graphicsButtonNextChoice;
+    public Toggle graphicsToggleQuantitySold, graphicsToggleHidePrice, graphicsToggleHideQuantity, graphicsToggleHideGraphics;
+    private int currentDOG;
+    public Button dogButtonNextDOG;
+    public InputField dogInputCustom;
+    public Button dogButtonNextPreset;
+    public Toggle pulseTogglePrice, pulseToggleQuantity, pulseTogglePhone, pulseToggleClock;
+    public ToggleGroup pulseToggleGroup;
+    public Toggle effectsTogglePrice, effectsToggleQuantity, effectsToggleCoins, effectsToggleSnow;
+    public Toggle tickerToggleBidders, tickerToggleCustom;
+    public InputField tickerInputCustom;
+    public Button tickerButtonCustomUpdate, tickerButtonCustomTextReset;
+    public Toggle tickerToggleInfoStrap;
+    public InputField tickerInputInfoStrap;
+    public Button tickerButtonInfoStrapUpdate, tickerButtonCustomNext;
+    public Toggle[] studioToggleView;
+    public Toggle soundToggleHeartbeat;
+    public Button soundButtonSiren, soundButtonRaceCar;
+    public Button musicButtonStop, musicButtonRestart;
+    public Slider sliderMusic, sliderSFX;
+
+
+    //Studios
+    [Header("Studios")]
+    public Image studioImage;
+    private int activeStudio;
+    public Sprite[] studioSet0, studioSet1, studioSet2, studioSet3, studioSet4, studioSet5, studioSet6, studioSet7, studioSet8, studioSet9, studioSet10;
+    public Sprite[] studioSet12, studioSet14, studioSet15, studioSet16, studioSet1b, studioSet4b;
+    public Sprite[] loadingImage;
+    public GameObject loadingScreen;
+    public Toggle toggleWebcam;
+    public RawImage imageWebcamView;
+    public GameObject webcamView;
+    private WebCamDevice[] devices;
+    private WebCamTexture webcamTexture;
+    private float webcamAspectRatio;
+
+    public Toggle[] toggleStudioScreens;
+    public Sprite[] studioSet1ScreenLot, studioSet1ScreenMegadrop, studioSet1ScreenClearance, studioSet1ScreenBidHigh;
+    public Sprite[] studioSet2ScreenLot, studioSet2ScreenMegadrop, studioSet2ScreenClearance;
+    public Sprite[] studioSet4ScreenLot, studioSet4ScreenMegadrop, studioSet4ScreenClearance;
+    public Sprite[] studioSet5ScreenLot, studioSet5ScreenMegadrop, studioSet5ScreenClearance;
+    public Sprite[] studioSet6ScreenLot, studioSet6ScreenClearance;
+    public Sprite[] studioSet7ScreenLot;
+    public Sprite[] studioSet8ScreenLot, studioSet8ScreenMegadrop;
+    public Sprite[] studioSet9ScreenLot, studioSet9ScreenMegadrop, studioSet9ScreenClearance;
+    public Sprite[] studioSet10ScreenLot, studioSet10ScreenMegadrop, studioSet10ScreenClearance, studioSet10ScreenBidHigh;
+    public Sprite[] studioSet12ScreenLot;
+    public Sprite[] studioSet14ScreenLot;
+    public Sprite[] studioSet15ScreenLot, studioSet15ScreenClearance;
+    public Image imageStudioScreensLot, imageStudioScreensMegadrop, imageStudioScreensClearance, imageStudioScreensBidHigh;
+
+    public Animator animsStudios;
+
+    void Start()
+    {
+        GetAuctionDetails();
+        SetBackgroundColour();
+        StudiosInitialise();
+        DisableUnneededButtons();
+        BiddingSimulationMultipliersInitialise();
+        StatsInitialise();
+        ChoiceInitialise();
+
+        LoadNamesLocations();
+        AuctionGraphicsInitialiseGraphicsSet();
+        AuctionGraphicsInitialisePhoneNumber();
+        AuctionGraphicsInitialiseGuidePrice();
+        AuctionGraphicsInitialisePriceAndQuantity();
+        AuctionGraphicsShrinkPriceCheck();
+        AuctionGraphicsShrinkQuantityCheck();
+        AuctionGraphicsInitialiseLeaderboards();
+        AuctionGraphicsInitialiseChoice();
+        AuctionGraphicsInitialiseUpdates();
+
+        TickersInitialiseLot();
+        if (AuctionSetup.Instance.hasCustomTicker)
+        {
+            TickersInitialiseCustom();
+        }
+        if (AuctionSetup.Instance.hasBiddersTicker)
+        {
+            TickersInitialiseBidders();
+        }
+        if (AuctionSetup.Instance.hasClosingTicker)
+        {
+            TickersInitialiseClosing();
+        }
+
+        CustomTickerPresetsInitialise();
+        CustomDOGPresetsInitialise();
+
+        AuctionGraphicsInitialiseClock();
+
+        if (AuctionSetup.Instance.auctionIsRising == false)
+        {
+            PreBidsInitialise();
+        }
+
+        if (PlayerPrefs.GetInt("RememberPreviousConfig") == 1)
+        {
+            RememberPreviousConfigInitialise();
+        }
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        StatsTimeUpdate();
+
+        AuctionGraphicsPriceUpdate();
+        AuctionGraphicsShrinkPrice();
+
+        if (graphicsAreSpawned && AuctionSetup.Instance.hasLotTicker)
+        {
+            TopScrolling();
+        }
+        if (AuctionSetup.Instance.hasCustomTicker)
+        {
+            CustomScrolling();
+        }
+        if (AuctionSetup.Instance.graphicsChoice != 11 && AuctionSetup.Instance.hasBiddersTicker)
+        {
+            BiddersScrolling();
+        }
+        if (auctionOpen == false && AuctionSetup.Instance.hasClosingTicker)
+        {
+            ClosingScrolling();
+        }
+
+        StatsUpdate();
+
+        if (AuctionSetup.Instance.auctionIsChoice)
+        {
+            ChoiceAutoClose();
+        }
+
+        AuctionAutoClose();
+
+
+        KeyboardInputs();
+    }
+
+    private void SetBackgroundColour()
+    {
+        if (AuctionSetup.Instance.channelName == "ZentaVik" || AuctionSetup.Instance.channelName == "Bid")
+        {
+            background.color = colourBackgroundBid;
+
+            tickerInputCustom.selectionColor = colourInputBid;
+            fallInputTargetPrice.selectionColor = colourInputBid;
+            dogInputCustom.selectionColor = colourInputBid;
+        }
+        else if (AuctionSetup.Instance.channelName == "SolmeVan" || AuctionSetup.Instance.channelName == "Drop")
+        {
+            background.color = colourBackgroundDrop;
+
+            tickerInputCustom.selectionColor = colourInputDrop;
+            fallInputTargetPrice.selectionColor = colourInputDrop;
+            dogInputCustom.selectionColor = colourInputDrop;
+        }
+        else if (AuctionSetup.Instance.channelName == "Speed")
+        {
+            background.color = colourBackgroundSpeed;
+
+            tickerInputCustom.selectionColor = colourInputSpeed;
+            fallInputTargetPrice.selectionColor = colourInputSpeed;
+            tickerInputInfoStrap.selectionColor = colourInputSpeed;
+            dogInputCustom.selectionColor = colourInputSpeed;
+        }
+    }
+
+    IEnumerator FadeOutLoadingScreen(float waitTime)
+    {
+        loadingScreen.GetComponent<Image>().sprite = loadingImage[AuctionSetup.Instance.graphicsChoice];
+        loadingScreen.SetActive(true);
+
+        yield return new WaitForSeconds(1);
+
+        loadingScreen.GetComponent<Image>().CrossFadeAlpha(0, waitTime, false);
+
+        yield return new WaitForSeconds(waitTime);
+
+        loadingScreen.SetActive(false);
+    }
+
+    private void RememberPreviousConfigInitialise()
+    {
+        if (AuctionSetup.Instance.hasCustomTicker)
+        {
+            if (PlayerPrefs.HasKey("PreviousTicker"))
+            {
+                tickerInputCustom.text = PlayerPrefs.GetString("PreviousTicker");
+                tickerButtonCustomUpdate.onClick.Invoke();
+
+                for (int t = 0; t < tickerPresets.Count; t++)
+                {
+                    if (tickerInputCustom.text == tickerPresets[t])
+                    {
+                        currentTickerPreset = t;
+                    }
+                }
+            }
+        }
+        if (AuctionSetup.Instance.hasCustomDOGText)
+        {
+            if (PlayerPrefs.HasKey("PreviousCustomDOGText"))
+            {
+                dogInputCustom.text = PlayerPrefs.GetString("PreviousCustomDOGText");
+                DOGInputCustom();
+
+                for (int c = 0; c < customDOGPresets.Count; c++)
+                {
+                    if (dogInputCustom.text == customDOGPresets[c])
+                    {
+                        currentCustomDOGPreset = c;
+                    }
+                }
+            }
+            else
+            {
+                dogInputCustom.text = AuctionSetup.Instance.defaultCustomDOGText;
+            }
+        }
+        if (AuctionSetup.Instance.hasAltFont)
+        {
+            if (PlayerPrefs.GetInt("PreviousFont") == 1)
+            {
+                graphicsToggleFont.isOn = true;
+            }
+        }
+        if (AuctionSetup.Instance.hasRedGraphics)
+        {
+            if ((PlayerPrefs.GetInt("PreviousRedGraphics") == 1))
+            {
+                graphicsToggleRedGraphics.isOn = true;
+            }
+        }
+        if (PlayerPrefs.GetInt("PreviousXmas") == 1)
+        {
+            graphicsToggleXmas.isOn = true;
+        }
+        if (PlayerPrefs.GetInt("PreviousDOG") == 1)
+        {
+            dogButtonNextDOG.onClick.Invoke();
+        }
+        else if (PlayerPrefs.GetInt("PreviousDOG") == 2)
+        {
+            dogButtonNextDOG.onClick.Invoke();
+            StartCoroutine(RememberDOGWait(0.1f));
+        }
+        if (PlayerPrefs.HasKey("MusicVolume"))
+        {
+            sliderMusic.value = PlayerPrefs.GetFloat("MusicVolume");
+        }
+        if (PlayerPrefs.HasKey("SFXVolume"))
+        {
+            sliderSFX.value = PlayerPrefs.GetFloat("SFXVolume");
+        }
+    }
+    IEnumerator RememberDOGWait(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+
+        dogButtonNextDOG.onClick.Invoke();
+    }
+
+    void StudiosInitialise()
+    {
+        activeStudio = AuctionSetup.Instance.studioChoice;
+        StudiosInitialise2D();
+
+        StartCoroutine(FadeOutLoadingScreen(0.5f));
+
+        devices = WebCamTexture.devices;
+        webcamTexture = new WebCamTexture();
+        if (devices == null || devices.Length == 0)
+        {
+            DisableStudioToggleWebcam();
+        }
+    }
 }
