@@ -26,6 +26,7 @@ public class AuctionTests : Game
         Assert.InRange(Auction.auctionTargetPrice, Auction.auctionUnitCost * 1.5m, Auction.auctionUnitCost * 1.9m);
         Assert.Same(channel == "speed" ? Auction.studioSet15[0] : set == 3 ? Auction.studioSet1b[0] : Auction.studioSet1[0], Auction.studioImage.sprite);
         Assert.True(Auction.graphicsSet[set].activeSelf);
+        Assert.Equal(Get<Color32>(Auction, channel == "speed" ? "colourBackgroundSpeed" : "colourBackgroundBid"), Auction.background.color);
     }
 
     [Fact]

@@ -292,7 +292,7 @@ public partial class Auction : MonoBehaviour
 
     private void SetBackgroundColour()
     {
-        if (AuctionSetup.Instance.channelName == "ZentaVik" || AuctionSetup.Instance.channelName == "Bid")
+        if (AuctionSetup.Instance.channelName == "BidUp" || AuctionSetup.Instance.channelName == "Bid")
         {
             background.color = colourBackgroundBid;
 
@@ -300,7 +300,7 @@ public partial class Auction : MonoBehaviour
             fallInputTargetPrice.selectionColor = colourInputBid;
             dogInputCustom.selectionColor = colourInputBid;
         }
-        else if (AuctionSetup.Instance.channelName == "SolmeVan" || AuctionSetup.Instance.channelName == "Drop")
+        else if (AuctionSetup.Instance.channelName == "DropDot" || AuctionSetup.Instance.channelName == "Drop")
         {
             background.color = colourBackgroundDrop;
 
