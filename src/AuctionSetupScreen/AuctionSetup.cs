@@ -415,8 +415,8 @@ public class AuctionSetup : MonoBehaviour
         randomLot = Random.Range(0, fullRows[category].Length - 1);
         splitRow = fullRows[category][randomLot].Split('|');
         inputLotDescription.text = splitRow[0];
-        inputGuidePrice.text = splitRow[1].ToString();
-        inputQuantity.text = splitRow[2].ToString();
+        inputGuidePrice.text = splitRow[1];
+        inputQuantity.text = splitRow[2];
         LowerRisingQuantity();
     }
 
@@ -771,8 +771,8 @@ public class AuctionSetup : MonoBehaviour
                 inputChoice[3].text = "";
                 inputChoice[4].text = "";
 
-                inputChoiceQuantity[1].text = 25.ToString();
-                inputChoiceQuantity[2].text = 25.ToString();
+                inputChoiceQuantity[1].text = "25";
+                inputChoiceQuantity[2].text = "25";
                 inputChoiceQuantity[3].text = "";
                 inputChoiceQuantity[4].text = "";
             }
@@ -785,9 +785,9 @@ public class AuctionSetup : MonoBehaviour
                 inputChoice[3].text = "XL";
                 inputChoice[4].text = "";
 
-                inputChoiceQuantity[1].text = 25.ToString();
-                inputChoiceQuantity[2].text = 25.ToString();
-                inputChoiceQuantity[3].text = 25.ToString();
+                inputChoiceQuantity[1].text = "25";
+                inputChoiceQuantity[2].text = "25";
+                inputChoiceQuantity[3].text = "25";
                 inputChoiceQuantity[4].text = "";
             }
             else if (rand >= 7)
@@ -799,9 +799,9 @@ public class AuctionSetup : MonoBehaviour
                 inputChoice[3].text = "14";
                 inputChoice[4].text = "";
 
-                inputChoiceQuantity[1].text = 25.ToString();
-                inputChoiceQuantity[2].text = 25.ToString();
-                inputChoiceQuantity[3].text = 25.ToString();
+                inputChoiceQuantity[1].text = "25";
+                inputChoiceQuantity[2].text = "25";
+                inputChoiceQuantity[3].text = "25";
                 inputChoiceQuantity[4].text = "";
             }
         }
@@ -814,8 +814,8 @@ public class AuctionSetup : MonoBehaviour
             inputChoice[3].text = "";
             inputChoice[4].text = "";
 
-            inputChoiceQuantity[1].text = 25.ToString();
-            inputChoiceQuantity[2].text = 25.ToString();
+            inputChoiceQuantity[1].text = "25";
+            inputChoiceQuantity[2].text = "25";
             inputChoiceQuantity[3].text = "";
             inputChoiceQuantity[4].text = "";
         }
@@ -830,8 +830,8 @@ public class AuctionSetup : MonoBehaviour
                 inputChoice[3].text = "";
                 inputChoice[4].text = "";
 
-                inputChoiceQuantity[1].text = 30.ToString();
-                inputChoiceQuantity[2].text = 30.ToString();
+                inputChoiceQuantity[1].text = "30";
+                inputChoiceQuantity[2].text = "30";
                 inputChoiceQuantity[3].text = "";
                 inputChoiceQuantity[4].text = "";
             }
@@ -844,8 +844,8 @@ public class AuctionSetup : MonoBehaviour
                 inputChoice[3].text = "";
                 inputChoice[4].text = "";
 
-                inputChoiceQuantity[1].text = 30.ToString();
-                inputChoiceQuantity[2].text = 30.ToString();
+                inputChoiceQuantity[1].text = "30";
+                inputChoiceQuantity[2].text = "30";
                 inputChoiceQuantity[3].text = "";
                 inputChoiceQuantity[4].text = "";
             }
@@ -858,8 +858,8 @@ public class AuctionSetup : MonoBehaviour
                 inputChoice[3].text = "";
                 inputChoice[4].text = "";
 
-                inputChoiceQuantity[1].text = 30.ToString();
-                inputChoiceQuantity[2].text = 30.ToString();
+                inputChoiceQuantity[1].text = "30";
+                inputChoiceQuantity[2].text = "30";
                 inputChoiceQuantity[3].text = "";
                 inputChoiceQuantity[4].text = "";
             }

@@ -14,25 +14,25 @@ public partial class Auction : MonoBehaviour
         if (randomWebNew == 0 )
         {                   
             bidderNameAndPlace.Add(AuctionSetup.Instance.webText);
-            bidders.Add(new Bidder(AuctionSetup.Instance.webText, bidderLocations[Random.Range(0, bidderLocations.Length - 1)].ToUpper(), GenerateBestBid((int)risingPrice, (int) auctionGuidePrice), bidsPlaced));
+            bidders.Add(new Bidder(AuctionSetup.Instance.webText, bidderLocations[Random.Range(0, bidderLocations.Length - 1)].ToUpper(), GenerateBestBid(risingPrice, (int)auctionGuidePrice), bidsPlaced));
         }
         else if (randomWebNew >= 1 && randomWebNew <= 2)
         {
             bidderNameAndPlace.Add(AuctionSetup.Instance.newText);
-            bidders.Add(new Bidder(AuctionSetup.Instance.newText, bidderLocations[Random.Range(0, bidderLocations.Length - 1)].ToUpper(), GenerateBestBid((int)risingPrice, (int)auctionGuidePrice), bidsPlaced));
+            bidders.Add(new Bidder(AuctionSetup.Instance.newText, bidderLocations[Random.Range(0, bidderLocations.Length - 1)].ToUpper(), GenerateBestBid(risingPrice, (int)auctionGuidePrice), bidsPlaced));
         }
         else if (randomWebNew >= 3 && randomWebNew <= 6)
         {
             int i = Random.Range(0, bidderNamesMale.Length - 1);
             
             bidderNameAndPlace.Add(bidderNamesMale[i].ToLower() + AuctionSetup.Instance.biddersPlaceSpacing + bidderLocations[Random.Range(0, bidderLocations.Length -1)].ToUpper() );
-            bidders.Add(new Bidder(bidderNamesMale[i].ToLower(), bidderLocations[Random.Range(0, bidderLocations.Length - 1)].ToUpper(), GenerateBestBid((int)risingPrice, (int)auctionGuidePrice), bidsPlaced));
+            bidders.Add(new Bidder(bidderNamesMale[i].ToLower(), bidderLocations[Random.Range(0, bidderLocations.Length - 1)].ToUpper(), GenerateBestBid(risingPrice, (int)auctionGuidePrice), bidsPlaced));
         }
         else
         {
             int i = Random.Range(0, bidderNamesFemale.Length - 1);
             bidderNameAndPlace.Add(bidderNamesFemale[i].ToLower() + AuctionSetup.Instance.biddersPlaceSpacing + bidderLocations[Random.Range(0, bidderLocations.Length - 1)].ToUpper());
-            bidders.Add(new Bidder(bidderNamesFemale[i].ToLower(), bidderLocations[Random.Range(0, bidderLocations.Length - 1)].ToUpper(), GenerateBestBid((int)risingPrice, (int)auctionGuidePrice), bidsPlaced));
+            bidders.Add(new Bidder(bidderNamesFemale[i].ToLower(), bidderLocations[Random.Range(0, bidderLocations.Length - 1)].ToUpper(), GenerateBestBid(risingPrice, (int)auctionGuidePrice), bidsPlaced));
         }
 
         #endregion
@@ -207,7 +207,7 @@ public partial class Auction : MonoBehaviour
     {
         float equation_output = 0;
         float x_pow = 1;
-        for (int i = 0; i < (int)coeffs.Length; i++)
+        for (int i = 0; i < coeffs.Length; i++)
         {
             equation_output = equation_output + (x_pow * coeffs[i]);
             x_pow = x_pow * x;

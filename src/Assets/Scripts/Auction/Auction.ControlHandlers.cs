@@ -22,7 +22,7 @@ public partial class Auction : MonoBehaviour
             animsGraphics[AuctionSetup.Instance.graphicsChoice].SetBool("PhonesOpen", true);
         }
         DisableAuctionButtonOpen();
-        for (int i = 0; i < 25; i++)
+        for (int i = 0; i < callerOnLine.Length; i++)
         {
             availablePhoneLines.Add(i);
         }

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using System.Dynamic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -8,8 +7,7 @@ using UnityEngine.UI;
 public partial class Auction : MonoBehaviour
 {
 
-    // Scripts
-    #region Main Ticker
+    #region Custom Ticker
 
     // Scrolling Texts
 

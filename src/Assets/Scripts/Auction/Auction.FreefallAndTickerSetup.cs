@@ -1,5 +1,3 @@
-// UNITY
-
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -38,9 +38,9 @@ public partial class Auction : MonoBehaviour
             auctionPhoneCharge = AuctionSetup.Instance.campaignPhoneCharges[AuctionSetup.Instance.currentCampaignAuction];
             auctionPostageCharge = AuctionSetup.Instance.campaignPostageCharges[AuctionSetup.Instance.currentCampaignAuction];
         }
-        auctionUnitCost = decimal.Divide((decimal)auctionGuidePrice, unitCostDivider);
-        auctionPhoneRevenuePerCall = decimal.Divide((decimal)auctionPhoneCharge, phoneRevenueDivider);
-        auctionPostageCost = decimal.Divide((decimal)auctionPostageCharge, postageCostDivider);
+        auctionUnitCost = decimal.Divide(auctionGuidePrice, unitCostDivider);
+        auctionPhoneRevenuePerCall = decimal.Divide(auctionPhoneCharge, phoneRevenueDivider);
+        auctionPostageCost = decimal.Divide(auctionPostageCharge, postageCostDivider);
         if (auctionPostageCost < 2.99m)
         {
             auctionPostageCost = 2.99m;
@@ -74,7 +74,7 @@ public partial class Auction : MonoBehaviour
         {
             for (int x = preBids.Count -1; x >= 0; x--)
             {
-                if (fallingPrice <= (decimal)preBids[x] && currentQuantity > 0)
+                if (fallingPrice <= preBids[x] && currentQuantity > 0)
                 {
                     if (UnityEngine.Random.Range(0, 2) == 0)
                     {
@@ -417,8 +417,8 @@ public partial class Auction : MonoBehaviour
             {
                 statsBidsPlaced.text = bidsPlaced.ToString();
             }            
-            postageProfit = (decimal)bidsPlaced * (auctionPostageCharge - auctionPostageCost);
-            itemProfit = (decimal)bidsPlaced *(decimal)( fallingPrice - auctionUnitCost);            
+            postageProfit = bidsPlaced * (auctionPostageCharge - auctionPostageCost);
+            itemProfit = bidsPlaced * (fallingPrice - auctionUnitCost);            
         }
         else
         {
@@ -426,7 +426,7 @@ public partial class Auction : MonoBehaviour
             itemProfit = winningBids * (closingPrice - auctionUnitCost);
             postageProfit = winningBids * (auctionPostageCharge - auctionPostageCost);            
         }
-        phoneRevenueTotal = (decimal)callsPlaced * auctionPhoneRevenuePerCall;
+        phoneRevenueTotal = callsPlaced * auctionPhoneRevenuePerCall;
         statsCallsPlaced.text = callsPlaced.ToString();
         statsPhoneRevenue.text = "£" + phoneRevenueTotal.ToString("n2");
         statsPostageRevenue.text = "£" + postageProfit.ToString("n2");

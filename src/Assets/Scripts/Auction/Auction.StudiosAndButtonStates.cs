@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using System.IO; //For File IO(reading and writng)
 
 public partial class Auction : MonoBehaviour
 {
@@ -393,7 +392,7 @@ public partial class Auction : MonoBehaviour
     IEnumerator GetWebcamAspectRatio()
     {
         yield return new WaitForSeconds(1f);
-        webcamAspectRatio = (float)webcamTexture.width / (float)webcamTexture.height;
+        webcamAspectRatio = (float)webcamTexture.width / webcamTexture.height;
         webcamView.GetComponent<AspectRatioFitter>().aspectRatio = webcamAspectRatio;
     }
 

@@ -1,12 +1,11 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System.Text;
 
 public partial class Auction : MonoBehaviour
 {
 	private void CustomScrollingReset()
 	{
-		textTickerCustom[AuctionSetup.Instance.graphicsChoice].rectTransform.anchoredPosition = new Vector2((float)AuctionSetup.Instance.tickerCustomStartPosition, customY);
+		textTickerCustom[AuctionSetup.Instance.graphicsChoice].rectTransform.anchoredPosition = new Vector2(AuctionSetup.Instance.tickerCustomStartPosition, customY);
 
 		if (AuctionSetup.Instance.hasCustomTickerArrow)
 		{
@@ -136,7 +135,7 @@ public partial class Auction : MonoBehaviour
 			textTickerBiddersCloneA.text = biddersTickerText;
 			textTickerBiddersCloneB.text = biddersTickerText;
 
-			textTickerBidders[AuctionSetup.Instance.graphicsChoice].rectTransform.anchoredPosition = new Vector2((float)AuctionSetup.Instance.tickerCustomStartPosition, customY);
+			textTickerBidders[AuctionSetup.Instance.graphicsChoice].rectTransform.anchoredPosition = new Vector2(AuctionSetup.Instance.tickerCustomStartPosition, customY);
 			textTickerBiddersCloneA.rectTransform.anchoredPosition = new Vector2(textTickerBidders[AuctionSetup.Instance.graphicsChoice].rectTransform.anchoredPosition.x + textTickerBidders[AuctionSetup.Instance.graphicsChoice].preferredWidth + AuctionSetup.Instance.tickerLoopSpacing, customY);
 			textTickerBiddersCloneB.rectTransform.anchoredPosition = new Vector2(textTickerBiddersCloneA.rectTransform.anchoredPosition.x + textTickerBiddersCloneA.preferredWidth + AuctionSetup.Instance.tickerLoopSpacing, customY);
 		}
@@ -150,7 +149,7 @@ public partial class Auction : MonoBehaviour
 			textTickerBiddersCloneA.text = biddersTickerText;
 			textTickerBiddersCloneB.text = biddersTickerText;
 
-			textTickerBidders[AuctionSetup.Instance.graphicsChoice].rectTransform.anchoredPosition = new Vector2((float)AuctionSetup.Instance.tickerCustomStartPosition - 1100, customY);
+			textTickerBidders[AuctionSetup.Instance.graphicsChoice].rectTransform.anchoredPosition = new Vector2(AuctionSetup.Instance.tickerCustomStartPosition - 1100, customY);
 			textTickerBiddersCloneA.rectTransform.anchoredPosition = new Vector2(textTickerBidders[AuctionSetup.Instance.graphicsChoice].rectTransform.anchoredPosition.x + textTickerBidders[AuctionSetup.Instance.graphicsChoice].preferredWidth + AuctionSetup.Instance.tickerLoopSpacing, customY);
 			textTickerBiddersCloneB.rectTransform.anchoredPosition = new Vector2(textTickerBiddersCloneA.rectTransform.anchoredPosition.x + textTickerBiddersCloneA.preferredWidth + AuctionSetup.Instance.tickerLoopSpacing, customY);
 		}

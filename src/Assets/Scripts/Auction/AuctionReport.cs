@@ -109,7 +109,6 @@ public class AuctionReport : MonoBehaviour {
 
 		// Save the statistics for the auction.
 		SaveStatistics ();
-		// END
 	}
 
 	// Calculate the score based on time taken and price.
