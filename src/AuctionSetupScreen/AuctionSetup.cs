@@ -2637,14 +2637,14 @@ public class AuctionSetup : MonoBehaviour
         messageBox.SetActive(true);
         auctionDetailsPanel.interactable = false;
         graphicsPanel.interactable = false;
-        foreach (Button d in graphicsSetChannels)
+        foreach (Button channelButton in graphicsSetChannels)
         {
-            d.GetComponentsInChildren<Image>()[1].color = new Color32(255, 255, 255, 24);
+            channelButton.GetComponentsInChildren<Image>()[1].color = new Color32(255, 255, 255, 24);
         }
 
-        foreach (Button d in studioSetChannels)
+        foreach (Button channelButton in studioSetChannels)
         {
-            d.GetComponentsInChildren<Image>()[1].color = new Color32(255, 255, 255, 24);
+            channelButton.GetComponentsInChildren<Image>()[1].color = new Color32(255, 255, 255, 24);
         }
 
         backButton.interactable = false;
@@ -2659,14 +2659,14 @@ public class AuctionSetup : MonoBehaviour
         messageBox.SetActive(false);
         auctionDetailsPanel.interactable = true;
         graphicsPanel.interactable = true;
-        foreach (Button d in graphicsSetChannels)
+        foreach (Button channelButton in graphicsSetChannels)
         {
-            d.GetComponentsInChildren<Image>()[1].color = new Color32(255, 255, 255, 255);
+            channelButton.GetComponentsInChildren<Image>()[1].color = new Color32(255, 255, 255, 255);
         }
 
-        foreach (Button d in studioSetChannels)
+        foreach (Button channelButton in studioSetChannels)
         {
-            d.GetComponentsInChildren<Image>()[1].color = new Color32(255, 255, 255, 255);
+            channelButton.GetComponentsInChildren<Image>()[1].color = new Color32(255, 255, 255, 255);
         }
 
         backButton.interactable = true;

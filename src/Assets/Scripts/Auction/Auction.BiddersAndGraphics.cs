@@ -89,28 +89,28 @@ public partial class Auction : MonoBehaviour
         {
             winningBids = currentQuantity;
         }
-        bidders = bidders.OrderByDescending(Bidder => Bidder.bid).ToList();
+        bidders = bidders.OrderByDescending(bidder => bidder.bid).ToList();
         if (bidsPlaced > 0)
         {
             sortedBids.Clear();
             sortedNames.Clear();
 
-            foreach (Bidder Bidder in bidders)
+            foreach (Bidder bidder in bidders)
             {
-                sortedBids.Add(Bidder.bid);
-                sortedNames.Add(Bidder.firstName);
+                sortedBids.Add(bidder.bid);
+                sortedNames.Add(bidder.firstName);
             }
 
             sortedBidsAltLeaderboardDisplay.Clear();
             sortedNamesAltLeaderboardDisplay.Clear();
 
             biddersAltLeaderboardDisplay = bidders.Take(winningBids).ToList();
-            biddersAltLeaderboardDisplay = biddersAltLeaderboardDisplay.OrderByDescending(Bidder => Bidder.bid).ThenByDescending(Bidder => Bidder.bidNumber).ToList();
+            biddersAltLeaderboardDisplay = biddersAltLeaderboardDisplay.OrderByDescending(bidder => bidder.bid).ThenByDescending(bidder => bidder.bidNumber).ToList();
             
-            foreach(Bidder Bidder in biddersAltLeaderboardDisplay)
+            foreach(Bidder bidder in biddersAltLeaderboardDisplay)
             {
-                sortedBidsAltLeaderboardDisplay.Add(Bidder.bid);
-                sortedNamesAltLeaderboardDisplay.Add(Bidder.firstName);
+                sortedBidsAltLeaderboardDisplay.Add(bidder.bid);
+                sortedNamesAltLeaderboardDisplay.Add(bidder.firstName);
             }
         }
         
@@ -203,16 +203,16 @@ public partial class Auction : MonoBehaviour
 
     }
 
-    public static float F(float[] coeffs, float x)
+    public static float EvaluatePolynomial(float[] coeffs, float x)
     {
-        float equation_output = 0;
-        float x_pow = 1;
+        float result = 0;
+        float xPower = 1;
         for (int i = 0; i < coeffs.Length; i++)
         {
-            equation_output = equation_output + (x_pow * coeffs[i]);
-            x_pow = x_pow * x;
+            result = result + (xPower * coeffs[i]);
+            xPower = xPower * x;
         }
-        return equation_output;
+        return result;
     }
 
     void ChooseAChoice()

@@ -372,7 +372,7 @@ public partial class Auction : MonoBehaviour
 
 		if (AuctionSetup.Instance.auctionIsChoice == true)
 		{
-			startingQuantityInterestMultiplier = F(startingQuantityFallingCoefficients, AuctionSetup.Instance.choiceTotalQuantity);
+			startingQuantityInterestMultiplier = EvaluatePolynomial(startingQuantityFallingCoefficients, AuctionSetup.Instance.choiceTotalQuantity);
 			if (startingQuantityInterestMultiplier > 4.5f)
 			{
 				startingQuantityInterestMultiplier = 4.5f;
@@ -387,12 +387,12 @@ public partial class Auction : MonoBehaviour
 			//falling quantity interest is based on the auction quantity
 			if (AuctionSetup.Instance.auctionIsRising == false)
 			{
-				startingQuantityInterestMultiplier = F(startingQuantityFallingCoefficients, auctionQuantity);
+				startingQuantityInterestMultiplier = EvaluatePolynomial(startingQuantityFallingCoefficients, auctionQuantity);
 			}
 			//rising quantity interest uses its own coefficients and is capped
 			else
 			{
-				startingQuantityInterestMultiplier = F(startingQuantityRisingCoefficients, auctionQuantity);
+				startingQuantityInterestMultiplier = EvaluatePolynomial(startingQuantityRisingCoefficients, auctionQuantity);
 				if (startingQuantityInterestMultiplier > 4.5f)
 				{
 					startingQuantityInterestMultiplier = 4.5f;
@@ -404,7 +404,7 @@ public partial class Auction : MonoBehaviour
 	void RisingPriceBidder()
 	{
 		percentageSaving = (float)(1 - closingPrice / auctionGuidePrice);
-		bidderInterest = F(savingInterestCoefficients, percentageSaving);
+		bidderInterest = EvaluatePolynomial(savingInterestCoefficients, percentageSaving);
 
 		percentageTargetTime = 1 - timeElapsed / (targetTime * 4f);
 		viewerInterest = percentageTargetTime;
@@ -433,7 +433,7 @@ public partial class Auction : MonoBehaviour
 	void FallingPriceBidder()
 	{
 		percentageSaving = (float)(1 - fallingPrice / auctionGuidePrice);
-		bidderInterest = F(savingInterestCoefficients, percentageSaving);
+		bidderInterest = EvaluatePolynomial(savingInterestCoefficients, percentageSaving);
 
 		percentageTargetTime = 1 - timeElapsed / (targetTime * 5f);
 		viewerInterest = percentageTargetTime;
@@ -461,7 +461,7 @@ public partial class Auction : MonoBehaviour
 	{
 		if (availablePhoneLines.Count > 0)
 		{
-			int currentPhoneLine = availablePhoneLines[r.Next(availablePhoneLines.Count)];
+			int currentPhoneLine = availablePhoneLines[random.Next(availablePhoneLines.Count)];
 
 			callerOnLine[currentPhoneLine] = true;
 			availablePhoneLines.Remove(currentPhoneLine);

@@ -345,31 +345,30 @@ public partial class Auction : MonoBehaviour
     /// </summary>
     public void SetPriceInputDecimalPlaces()
     {
-        int TargetPriceCount = fallInputTargetPrice.text.Length;
-        int MaxDecimalPlaces;
+        int maxLength;
         if (fallInputTargetPrice.text.IndexOf('.') == 0)
         {
-            MaxDecimalPlaces = 3;
+            maxLength = 3;
         } else if (fallInputTargetPrice.text.IndexOf('.') == 1)
         {
-            MaxDecimalPlaces = 4;
+            maxLength = 4;
         }
         else if (fallInputTargetPrice.text.IndexOf('.') == 2)
         {
-            MaxDecimalPlaces = 5;
+            maxLength = 5;
         }
         else if (fallInputTargetPrice.text.IndexOf('.') == 3)
         {
-            MaxDecimalPlaces = 6;
+            maxLength = 6;
         }
         else
         {
-            MaxDecimalPlaces = 7;
+            maxLength = 7;
         }
 
-        if (TargetPriceCount > MaxDecimalPlaces)
+        if (fallInputTargetPrice.text.Length > maxLength)
         {
-            fallInputTargetPrice.text = fallInputTargetPrice.text.Remove(MaxDecimalPlaces);
+            fallInputTargetPrice.text = fallInputTargetPrice.text.Remove(maxLength);
         }
     }
 

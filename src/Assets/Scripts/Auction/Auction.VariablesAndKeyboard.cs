@@ -316,6 +316,6 @@ public partial class Auction : MonoBehaviour {
 	#endregion
 
 
-	static System.Random r = new System.Random ();
+	static System.Random random = new System.Random ();
 
 }

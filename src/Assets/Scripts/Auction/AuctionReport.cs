@@ -119,8 +119,8 @@ public class AuctionReport : MonoBehaviour {
 			percentageUnsold = 100 - ((float)Auction.Instance.winningBids / Auction.Instance.auctionQuantity * 100);
 		}
 
-		scoreTime = (int)F (timeScoreCoefficients, Auction.Instance.timeElapsed);
-		scoreMoney = (int)F (moneyScoreCoefficients, (float)(Auction.Instance.closingPrice / Auction.Instance.auctionUnitCost) * 100);
+		scoreTime = (int)EvaluatePolynomial (timeScoreCoefficients, Auction.Instance.timeElapsed);
+		scoreMoney = (int)EvaluatePolynomial (moneyScoreCoefficients, (float)(Auction.Instance.closingPrice / Auction.Instance.auctionUnitCost) * 100);
 
 		if (scoreTime > 299) {
 			scoreTime = 300;
@@ -165,14 +165,14 @@ public class AuctionReport : MonoBehaviour {
 	}
 
 	// Evaluate a polynomial from its coefficients.
-	public static float F(float[] coeffs, float x) {
-		float r = 0;
-		float y = 1;
+	public static float EvaluatePolynomial(float[] coeffs, float x) {
+		float result = 0;
+		float xPower = 1;
 		for (int i = 0; i < coeffs.Length; i ++) {
-			r += y * coeffs [i];
-			y *= x;
+			result += xPower * coeffs [i];
+			xPower *= x;
 		}
-		return r;
+		return result;
 	}
 
 	
