@@ -24,7 +24,7 @@ public class AuctionTests : Game
         Assert.Equal("£" + (setup.guidePrice / 5.4m).ToString("n2"), Auction.statsUnitCost.text);
         Assert.Equal("£" + (setup.phoneCharge / 1.58m).ToString("n2"), Auction.statsPhoneCharge.text);
         Assert.InRange(Auction.auctionTargetPrice, Auction.auctionUnitCost * 1.5m, Auction.auctionUnitCost * 1.9m);
-        Assert.Same(channel == "speed" ? Auction.studioSet15[0] : set == 3 ? Auction.studioSet1b[0] : Auction.studioSet1[0], Auction.studioImage.sprite);
+        Assert.Same(channel == "speed" ? Auction.studioSet15[0] : set == 3 || set == 26 ? Auction.studioSet1b[0] : Auction.studioSet1[0], Auction.studioImage.sprite);
         Assert.True(Auction.graphicsSet[set].activeSelf);
         Assert.Equal(Get<Color32>(Auction, channel == "speed" ? "colourBackgroundSpeed" : "colourBackgroundBid"), Auction.background.color);
     }
@@ -44,6 +44,7 @@ public class AuctionTests : Game
         Assert.Equal("£" + (Auction.callsPlaced * Auction.auctionPhoneRevenuePerCall).ToString("n2"), Auction.statsPhoneRevenue.text);
         Assert.Equal("£" + (BidsPlaced * (Auction.fallingPrice - Auction.auctionUnitCost)).ToString("n2"), Auction.statsItemRevenue.text);
         Assert.Contains(Auction.indicatorPhoneLine, line => line.color.a > 0);
+        Assert.All(Auction.indicatorPhoneLine, line => Assert.True(new[] { line.color.r, line.color.g, line.color.b, line.color.a }.Max() <= 1));
         string ticker = Get<string>(Auction, "biddersTickerText");
         Assert.Contains(((string)Auction.bidderNameAndPlace[Auction.bidderNameAndPlace.Count - 1]), ticker);
         Assert.Equal(BidsPlaced, Auction.bidderNameAndPlace.Count);
@@ -97,7 +98,7 @@ public class AuctionTests : Game
         Assert.Equal("99.99", Auction.fallInputTargetPrice.text);
         Run("click fallButtonInstantDrop");
         Assert.Equal((99.99m, ""), (Auction.fallingPrice, Auction.fallInputTargetPrice.text));
-        Run("type fallInputTargetPrice 150|click fallButtonInstantDrop|type fallInputTargetPrice 0|click fallButtonInstantDrop");
+        Run("type fallInputTargetPrice 150|click fallButtonInstantDrop|type fallInputTargetPrice 0|click fallButtonInstantDrop|type fallInputTargetPrice .|click fallButtonInstantDrop");
         Assert.Equal(99.99m, Auction.fallingPrice);
 
         player = new Player();
@@ -136,7 +137,7 @@ public class AuctionTests : Game
     {
         Start(FallingLot, set, channel);
         Button button = (Button)typeof(Auction).GetField(plunge).GetValue(Auction);
-        Run("type fallInputTargetPrice 80|click " + plunge);
+        Run("type fallInputTargetPrice .|click " + plunge, "type fallInputTargetPrice 80|click " + plunge);
         if (seconds > 0)
         {
             Assert.Equal(120m, Auction.fallingPrice);
@@ -163,7 +164,9 @@ public class AuctionTests : Game
         Run("click fallButtonMegadrop");
         Assert.Contains("Megadrop!", Graphics.ToString());
         Assert.False(Auction.fallButtonMegadrop.interactable);
-        Run("wait 2.7");
+        Run("wait 2.1");
+        Assert.False(Auction.fallButtonMegadrop.interactable);
+        Run("wait 0.6");
         Assert.True(Auction.fallButtonMegadrop.interactable);
     }
 
@@ -306,6 +309,11 @@ public class AuctionTests : Game
         Assert.Equal("exit", Label(Auction.auctionButtonExit));
         Run("click auctionButtonExit|wait 0.2");
         Assert.Equal("4:00", Report.textTimeElapsed.text);
+
+        player = new Player();
+        Start(RisingLot + "|toggle timedButton on", 26);
+        Run("click auctionButtonOpen|wait 125");
+        Assert.Contains("ClockMeterSpeed=0.00826", Graphics.ToString());
     }
 
     [Fact]

@@ -22,15 +22,16 @@ public partial class Auction : MonoBehaviour
         else if (randomWebNew >= 3 && randomWebNew <= 6)
         {
             int i = Random.Range(0, bidderNamesMale.Length - 1);
-            
-            bidderNameAndPlace.Add(bidderNamesMale[i].ToLower() + AuctionSetup.Instance.biddersPlaceSpacing + bidderLocations[Random.Range(0, bidderLocations.Length -1)].ToUpper() );
-            bidders.Add(new Bidder(bidderNamesMale[i].ToLower(), bidderLocations[Random.Range(0, bidderLocations.Length - 1)].ToUpper(), GenerateBestBid(risingPrice, (int)auctionGuidePrice), bidsPlaced));
+            string place = bidderLocations[Random.Range(0, bidderLocations.Length - 1)].ToUpper();
+            bidderNameAndPlace.Add(bidderNamesMale[i].ToLower() + AuctionSetup.Instance.biddersPlaceSpacing + place);
+            bidders.Add(new Bidder(bidderNamesMale[i].ToLower(), place, GenerateBestBid(risingPrice, (int)auctionGuidePrice), bidsPlaced));
         }
         else
         {
             int i = Random.Range(0, bidderNamesFemale.Length - 1);
-            bidderNameAndPlace.Add(bidderNamesFemale[i].ToLower() + AuctionSetup.Instance.biddersPlaceSpacing + bidderLocations[Random.Range(0, bidderLocations.Length - 1)].ToUpper());
-            bidders.Add(new Bidder(bidderNamesFemale[i].ToLower(), bidderLocations[Random.Range(0, bidderLocations.Length - 1)].ToUpper(), GenerateBestBid(risingPrice, (int)auctionGuidePrice), bidsPlaced));
+            string place = bidderLocations[Random.Range(0, bidderLocations.Length - 1)].ToUpper();
+            bidderNameAndPlace.Add(bidderNamesFemale[i].ToLower() + AuctionSetup.Instance.biddersPlaceSpacing + place);
+            bidders.Add(new Bidder(bidderNamesFemale[i].ToLower(), place, GenerateBestBid(risingPrice, (int)auctionGuidePrice), bidsPlaced));
         }
 
         #endregion

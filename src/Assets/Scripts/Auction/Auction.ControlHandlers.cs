@@ -373,14 +373,14 @@ public partial class Auction : MonoBehaviour
 
     public void SetPrice()
     {
-        if (!string.IsNullOrEmpty(fallInputTargetPrice.text) && (decimal.Truncate(decimal.Parse(fallInputTargetPrice.text)) < fallingPrice) && 
+        if (decimal.TryParse(fallInputTargetPrice.text, out _) && (decimal.Truncate(decimal.Parse(fallInputTargetPrice.text)) < fallingPrice) && 
             (decimal.Truncate(decimal.Parse(fallInputTargetPrice.text)) > 0M) && !AuctionSetup.Instance.hasPennies)
         {
             fallInputTargetPrice.text = decimal.Truncate(decimal.Parse(fallInputTargetPrice.text)).ToString();
             fallingPrice = decimal.Parse(fallInputTargetPrice.text);
             fallInputTargetPrice.text = "";
         }
-        else if (!string.IsNullOrEmpty(fallInputTargetPrice.text) && (decimal.Parse(fallInputTargetPrice.text) < fallingPrice) && 
+        else if (decimal.TryParse(fallInputTargetPrice.text, out _) && (decimal.Parse(fallInputTargetPrice.text) < fallingPrice) && 
        (decimal.Parse(fallInputTargetPrice.text) > 0.00M) && AuctionSetup.Instance.hasPennies)
         {
             fallingPrice = decimal.Parse(fallInputTargetPrice.text);
@@ -406,7 +406,7 @@ public partial class Auction : MonoBehaviour
 
     public void PricePlunge()
     {
-        if (!string.IsNullOrEmpty(fallInputTargetPrice.text) && decimal.Parse(fallInputTargetPrice.text) < fallingPrice && decimal.Parse(fallInputTargetPrice.text) > 0.00M)
+        if (decimal.TryParse(fallInputTargetPrice.text, out _) && decimal.Parse(fallInputTargetPrice.text) < fallingPrice && decimal.Parse(fallInputTargetPrice.text) > 0.00M)
         {
             FallingPriceSpeed("Stop");
             dropSoundPlayer.PlayOneShot(pricePlungeSound);
@@ -424,7 +424,7 @@ public partial class Auction : MonoBehaviour
 
     public void AuctionAvalanche()
     {
-        if (!string.IsNullOrEmpty(fallInputTargetPrice.text) && decimal.Parse(fallInputTargetPrice.text) < fallingPrice && decimal.Parse(fallInputTargetPrice.text) > 0.00M)
+        if (decimal.TryParse(fallInputTargetPrice.text, out _) && decimal.Parse(fallInputTargetPrice.text) < fallingPrice && decimal.Parse(fallInputTargetPrice.text) > 0.00M)
         {
             FallingPriceSpeed("Stop");
             if (AuctionSetup.Instance.hasAvalanche1)
@@ -456,7 +456,7 @@ public partial class Auction : MonoBehaviour
 
     public void BellsPlunge()
     {
-        if (!string.IsNullOrEmpty(fallInputTargetPrice.text) && decimal.Parse(fallInputTargetPrice.text) < fallingPrice && decimal.Parse(fallInputTargetPrice.text) > 0.00M)
+        if (decimal.TryParse(fallInputTargetPrice.text, out _) && decimal.Parse(fallInputTargetPrice.text) < fallingPrice && decimal.Parse(fallInputTargetPrice.text) > 0.00M)
         {
             FallingPriceSpeed("Stop");
             dropSoundPlayer.PlayOneShot(bellsSound);
@@ -474,7 +474,7 @@ public partial class Auction : MonoBehaviour
 
     public void RaceCarPlunge()
     {
-        if (!string.IsNullOrEmpty(fallInputTargetPrice.text) && decimal.Parse(fallInputTargetPrice.text) < fallingPrice && decimal.Parse(fallInputTargetPrice.text) > 0.00M)
+        if (decimal.TryParse(fallInputTargetPrice.text, out _) && decimal.Parse(fallInputTargetPrice.text) < fallingPrice && decimal.Parse(fallInputTargetPrice.text) > 0.00M)
         {
             dropSoundPlayer.PlayOneShot(raceCarPlungeSound);
             SetPrice();
@@ -484,7 +484,7 @@ public partial class Auction : MonoBehaviour
     public void RaceLightsPlunge()
     {
 
-        if (!string.IsNullOrEmpty(fallInputTargetPrice.text) && decimal.Parse(fallInputTargetPrice.text) < fallingPrice && decimal.Parse(fallInputTargetPrice.text) > 0.00M)
+        if (decimal.TryParse(fallInputTargetPrice.text, out _) && decimal.Parse(fallInputTargetPrice.text) < fallingPrice && decimal.Parse(fallInputTargetPrice.text) > 0.00M)
         {
             animsGraphics[AuctionSetup.Instance.graphicsChoice].SetTrigger("RaceLightsLive");
             DisablePlungeButtonsWhileWaiting();
@@ -507,7 +507,7 @@ public partial class Auction : MonoBehaviour
 
     public void ClearancePlunge()
     {
-        if (!string.IsNullOrEmpty(fallInputTargetPrice.text) && decimal.Parse(fallInputTargetPrice.text) < fallingPrice && decimal.Parse(fallInputTargetPrice.text) > 0.00M)
+        if (decimal.TryParse(fallInputTargetPrice.text, out _) && decimal.Parse(fallInputTargetPrice.text) < fallingPrice && decimal.Parse(fallInputTargetPrice.text) > 0.00M)
         {
             FallingPriceSpeed("Stop");
             dropSoundPlayer.PlayOneShot(clearanceSound);
@@ -528,7 +528,7 @@ public partial class Auction : MonoBehaviour
 
     public void Megadrop()
     {
-        if (fallingPrice >= 1.00M)
+        if (fallingPrice >= 1.00M && !isMegadrop)
         {
             FallingPriceSpeed("Stop");
             DisableFallButtonMegadrop();
@@ -555,7 +555,7 @@ public partial class Auction : MonoBehaviour
             StartCoroutine(MegadropWait());
         }
 
-        if (isMegadrop && fallingPrice == 1.00M)
+        else if (isMegadrop && fallingPrice == 1.00M)
         {
             animsGraphics[AuctionSetup.Instance.graphicsChoice].SetTrigger("Megadrop");
             DisableFallButtonMegadrop();

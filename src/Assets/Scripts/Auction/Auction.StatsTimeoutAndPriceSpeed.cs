@@ -361,7 +361,7 @@ public partial class Auction : MonoBehaviour
                 timeRemainingTarget -= Time.deltaTime;
                 statsTimeRemaining.text = string.Format("{0}:{1:00}", (int)timeRemainingTarget / 60, (int)timeRemainingTarget % 60);
             }
-            if (AuctionSetup.Instance.auctionIsTimed == true && timeRemaining > 121 && timeRemaining < 123)
+            if (AuctionSetup.Instance.auctionIsTimed == true && timeRemaining > 121 && timeRemaining < 123 && timeRemaining + Time.deltaTime >= 123)
             {
                 if (AuctionSetup.Instance.hasRaceLights)
                 {

@@ -17,7 +17,7 @@ public partial class Auction : MonoBehaviour
 
         if (activeStudio == 1)
         {
-            if (AuctionSetup.Instance.graphicsChoice == 0 || AuctionSetup.Instance.graphicsChoice == 3)
+            if (AuctionSetup.Instance.graphicsChoice == 0 || AuctionSetup.Instance.graphicsChoice == 3 || AuctionSetup.Instance.graphicsChoice == 26)
             {
                 studioImage.sprite = studioSet1b[0];
             } else

@@ -16,9 +16,9 @@ public partial class Auction : MonoBehaviour {
 	Color32 colourInputSpeed = new Color32(255, 0, 0, 192);	// SpeedRed with alpha 75%
 	Color32 colourInputFields = new Color32 (255, 255, 255, 26); // White with alpha 10%
 	Color colourLineAvailable = new Color(0, 0, 0, 0); // Transparent
-	Color colourLineBusy = new Color(255, 128, 0, 255); // Orange
-	Color colourBidPlaced = new Color(0, 200, 0, 255); // Bright Green
-	Color colourNoBidPlaced = new Color(255, 0, 0, 255); // Bright Red
+	Color32 colourLineBusy = new Color32(255, 128, 0, 255); // Orange
+	Color32 colourBidPlaced = new Color32(0, 200, 0, 255); // Bright Green
+	Color32 colourNoBidPlaced = new Color32(255, 0, 0, 255); // Bright Red
 
 
 	// Phone lines related variables.
