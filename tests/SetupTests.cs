@@ -162,6 +162,8 @@ public class SetupTests : Game
         Assert.Equal("6.95", Setup.inputPostageCharge.text);
         Run("type inputPostageCharge .999");
         Assert.Equal(".99", Setup.inputPostageCharge.text);
+        Run("type inputPostageCharge 12.345");
+        Assert.Equal("12.34", Setup.inputPostageCharge.text);
     }
 
     [Fact]

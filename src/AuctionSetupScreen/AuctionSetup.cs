@@ -745,7 +745,7 @@ public class AuctionSetup : MonoBehaviour
 
     public void InputFieldDecimalPlaces()
     {
-        if (inputPostageCharge.text.IndexOf('.') == 1 && inputPostageCharge.text.Length > 4)
+        if (inputPostageCharge.text.IndexOf('.') >= 1 && inputPostageCharge.text.Length > inputPostageCharge.text.IndexOf('.') + 3)
         {
             inputPostageCharge.text = inputPostageCharge.text.Remove(inputPostageCharge.text.Length - 1);
             return;
